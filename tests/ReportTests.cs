@@ -13,6 +13,7 @@ public class ReportTests
     [InlineData("xml", ".xml", "Xml")]
     [InlineData(" html40 ", ".html", "HTML40")]
     [InlineData("doc", null, null)]
+    [InlineData("pdf", null, "")]
     public void GetReportShowsAndExports(string outputType, string extension, string format)
     {
         string dir = Directory.CreateTempSubdirectory().FullName;
@@ -20,7 +21,7 @@ public class ReportTests
         DataTable rpt = ds.Tables.Add("rptTable");
         foreach (string column in new[] { "rpt_path", "user_id", "password", "db_server", "database_name", "outpat_type", "output_path" })
             rpt.Columns.Add(column);
-        rpt.Rows.Add("sales.rpt", "sa", "secret", "db1", "shop", outputType, Path.Combine(dir, "sales"));
+        rpt.Rows.Add("sales.rpt", "sa", "secret", "db1", "shop", outputType, Path.Combine(dir, format == "" ? "no" : "", "sales"));
         DataTable parma = ds.Tables.Add("parmaTable");
         parma.Columns.Add("parameter_order");
         parma.Columns.Add("parameter_name");
@@ -28,10 +29,10 @@ public class ReportTests
         parma.Rows.Add("2", "Seoul");
         CrystalReportViewer crv = new CrystalReportViewer();
 
-        ReportTest.GetReport(ds, crv);
+        Assert.Equal(format == "", Record.Exception(() => ReportTest.GetReport(ds, crv)) != null);
 
         Assert.IsType<ReportDocument>(crv.ReportSource);
-        if (format == null)
+        if (string.IsNullOrEmpty(format))
         {
             Assert.Empty(Directory.GetFiles(dir));
             return;

@@ -79,6 +79,7 @@ namespace Print.Crystal.Reports
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
