@@ -18,15 +18,15 @@ public class ReportTests
     {
         string dir = Directory.CreateTempSubdirectory().FullName;
         DataSet ds = new DataSet();
-        DataTable rpt = ds.Tables.Add("rptTable");
-        foreach (string column in new[] { "rpt_path", "user_id", "password", "db_server", "database_name", "outpat_type", "output_path" })
-            rpt.Columns.Add(column);
-        rpt.Rows.Add("sales.rpt", "sa", "secret", "db1", "shop", outputType, Path.Combine(dir, format == "" ? "no" : "", "sales"));
         DataTable parma = ds.Tables.Add("parmaTable");
         parma.Columns.Add("parameter_order");
         parma.Columns.Add("parameter_name");
         parma.Rows.Add("1", "2026");
         parma.Rows.Add("2", "Seoul");
+        DataTable rpt = ds.Tables.Add("rptTable");
+        foreach (string column in new[] { "rpt_path", "user_id", "password", "db_server", "database_name", "outpat_type", "output_path" })
+            rpt.Columns.Add(column);
+        rpt.Rows.Add("sales.rpt", "sa", "secret", "db1", "shop", outputType, Path.Combine(dir, format == "" ? "no" : "", "sales"));
         CrystalReportViewer crv = new CrystalReportViewer();
 
         Assert.Equal(format == "", Record.Exception(() => ReportTest.GetReport(ds, crv)) != null);

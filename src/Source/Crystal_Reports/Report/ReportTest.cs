@@ -36,7 +36,7 @@ namespace Print.Crystal.Reports
             }
 
             //define report type and output path
-            string     outputType              = ds.Tables[0].Rows[0]["outpat_type"].ToString();
+            string     outputType              = ds.Tables["rptTable"].Rows[0]["outpat_type"].ToString();
             string     outputPath             = ds.Tables["rptTable"].Rows[0]["output_path"].ToString();
 
             //make report document
