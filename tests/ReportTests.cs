@@ -9,7 +9,7 @@ public class ReportTests
 {
     [Theory]
     [InlineData("pdf", ".pdf", "PortableDocFormat")]
-    [InlineData("excel", ".excel", "Excel")]
+    [InlineData("excel", ".xls", "Excel")]
     [InlineData("xml", ".xml", "Xml")]
     [InlineData(" html40 ", ".html", "HTML40")]
     [InlineData("doc", null, null)]

@@ -63,7 +63,7 @@ namespace Print.Crystal.Reports
                 }
                 else if (outputType.Trim().Equals("excel"))
                 {
-                    outputPath += ".excel";
+                    outputPath += ".xls";
                     loadReport.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, outputPath);
                 }
                 else if (outputType.Trim().Equals("xml"))
